@@ -1,0 +1,14 @@
+using System;
+
+namespace GooglePlayGames
+{
+    public class PluginVersion
+    {
+        public const int VersionInt = 2306;
+
+        // String representation of the version
+        public const string VersionString = "0.9.02";
+
+        public const long MinGmsCoreVersionCode = 4452000;
+    }
+}
