@@ -36,9 +36,9 @@ public class CAdMob : MonoBehaviour, IAdProvider
 	
 	public void CacheInterstitial()
 	{
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = null;
 		AdRequest request = new AdRequest.Builder().Build();
-		interstitial.LoadAd (request);
+		getInterstitialViewInstance().LoadAd (request);
 	}
 	
 	public void ShowInterstitial()
@@ -73,10 +73,12 @@ public class CAdMob : MonoBehaviour, IAdProvider
 
 		public void HandleInterstitialLoaded(object sender, System.EventArgs args)
 		{
+			interstitialCached();
 		}
 		
 		public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 		{
+			interstitialFailed(args.Message);
 		}
 		
 		public void HandleInterstitialOpened(object sender, System.EventArgs args)
@@ -89,11 +91,13 @@ public class CAdMob : MonoBehaviour, IAdProvider
 		
 		public void HandleInterstitialClosed(object sender, System.EventArgs args)
 		{
+			didCloseInterstitialEvent();
 			RequestInterstitial();
 		}
 	
 			public void RequestInterstitial()
 			{
+				CacheInterstitial();
 			}
 			
 			private AdRequest createAdRequest() {

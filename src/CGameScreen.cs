@@ -1,0 +1,4 @@
+public class CGameScreen : CBaseScreen
+{
+	public static bool flag;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CInteractionBase : MonoBehaviour
+{
+	public CGameLogic _GameLogic;
+}
