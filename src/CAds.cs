@@ -48,6 +48,7 @@ public class CAds : CInteractionBase
 				print (CGameScreen.flag + "CAds Flag");
 				_InputBlocker.SetActive(true);
 				_AdProvider.ShowInterstitial();
+				_AdProvider._AdClosedEvent-=onAdClosed;
 				_AdProvider._AdClosedEvent+=onAdClosed;
 				player._NoAdShown = 0;
 				lastInterstitialTime = Time.time;

@@ -149,6 +149,7 @@ public class CGameAnimator : MonoBehaviour
 		_BlinkColor = sprite._Color;
 		_BlinkProgress = 0;
 		blinkRun = true;
+		blinkUpdating = false;
 		_BlinkStartTime = Time.time;
 	}
 
@@ -319,8 +320,13 @@ public class CGameAnimator : MonoBehaviour
 			}
 		} else {
 		
-			_BlinkProgress = _BlinkProgress + Time.deltaTime / _BlinkTime;
+			_BlinkProgress = Mathf.Clamp01(_BlinkProgress + Time.deltaTime / _BlinkTime);
 			_BlinkSprite.ChangeColor(CUtils.WithAlpha(_BlinkSprite._Color, _BlinkColor.a*_BlinkCurve.Evaluate(_BlinkProgress)));
+
+			if (_BlinkProgress >= 1)
+			{
+				blinkRun = false;
+			}
 		}
 	}
 }
