@@ -56,8 +56,7 @@ public class CAdMob : MonoBehaviour, IAdProvider
 	InterstitialAd getInterstitialViewInstance() {
 		// Create an interstitial.
 		if (interstitial == null)  {
-			string adUnitID = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
-			interstitial = new InterstitialAd(adUnitID);
+			interstitial = new InterstitialAd(adUnitId);
 
 			interstitial.AdLoaded += HandleInterstitialLoaded;
 			interstitial.AdFailedToLoad += HandleInterstitialFailedToLoad;
