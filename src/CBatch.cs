@@ -22,7 +22,6 @@ public class CBatch : CInteractionBase {
 		foreach (Batch.Feature feature in offer.Features)
 		{
 			string featureReference = feature.Reference;
-			string featureValue = feature.Value;
 			UnityEngine.Debug.Log("Batch redeem: " + featureReference);
 			if(featureReference.Equals("cz.garnezo.iconic.purchase2")) {
 				_GameLogic._ShopScreen.IncrementCoins(250);

@@ -15,7 +15,6 @@ namespace Batch
 	public class Feature
 	{
 		public string Reference;
-		public string Value;
 	}
 
 	public class Resource

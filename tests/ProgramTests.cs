@@ -119,7 +119,7 @@ public class ProgramTests : GameTest
 	{
 		CGameLogic logic = StartGame();
 		Batch.Offer offer = new Batch.Offer();
-		offer.Features.Add(new Batch.Feature { Reference = "cz.garnezo.iconic.purchase2", Value = "" });
+		offer.Features.Add(new Batch.Feature { Reference = "cz.garnezo.iconic.purchase2" });
 		offer.Resources.Add(new Batch.Resource { Reference = "COINS", Quantity = 40 });
 		offer.AdditionalParameters["reward_message"] = "Welcome back";
 
@@ -135,7 +135,7 @@ public class ProgramTests : GameTest
 	{
 		CGameLogic logic = StartGame();
 		Batch.Offer offer = new Batch.Offer();
-		offer.Features.Add(new Batch.Feature { Reference = "other.feature", Value = "1" });
+		offer.Features.Add(new Batch.Feature { Reference = "other.feature" });
 		offer.Resources.Add(new Batch.Resource { Reference = "GEMS", Quantity = 40 });
 
 		logic._Batch.BatchPlugin.Deliver(offer);
